@@ -385,7 +385,7 @@ public class GameController : MonoBehaviour
 		t.pause();
 		// Unlocks the next level only if this level is the highest one unlocked, so replaying an
 		// older level never adds an extra unlock.
-		if(PlayerPrefs.GetInt("levels") <= Application.loadedLevel-1)
+		if(PlayerPrefs.GetInt("levels") <= Application.loadedLevel-2)
 			PlayerPrefs.SetInt("levels", PlayerPrefs.GetInt("levels")+1);
 		
 		// Scene 21 and above has no next level, so the Next button is hidden there.
