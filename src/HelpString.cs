@@ -46,8 +46,8 @@ public class HelpString : MonoBehaviour {
 			"You are in Danger Zone  \n Please Drive Safely.", "You are in Danger Zone  \n Please Drive Safely.",
 			"You are in Danger Zone  \n Please Drive Safely.", "You are in Danger Zone  \n Please Drive Safely.",
 			"You are in Danger Zone  \n Please Drive Safely.", "You are in Danger Zone  \n Please Drive Safely."};
-		//assigns the objectives[] at the appropriate index which is current level minus two (since index 1 is level 3), into LevelObjective
-		LevelObjective = objectives[Application.loadedLevel-2];
+		//assigns the objectives[] at the appropriate index which is current scene minus three (since index 0 is level 1 in scene 3), into LevelObjective
+		LevelObjective = objectives[Application.loadedLevel-3];
 
 		//Types the level objective into the help text one letter at a time to let the player know the level objective
 		StartCoroutine (Displaycharacter ());

@@ -7,7 +7,7 @@ public class SmoothFollow : MonoBehaviour {
 	public Transform target;
 	public float distance = 10f;
 	public float height = 5f;
-	public float damping = 3f;
+	const float damping = 3f;
 
 	public void SetTarget(Transform t) {
 		target = t;

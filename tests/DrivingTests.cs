@@ -106,8 +106,8 @@ public class SceneObjectTests : Play {
 	}
 
 	[Fact]
-	public void ObjectiveIsTypedLetterByLetterThenHidden () {
-		Level(3);
+	public void ObjectiveIsTypedLetterByLetterThenHiddenUpToTheLastLevel () {
+		Level(22);
 		Run("wait 0.5");
 		Assert.Equal("You ", Text("help"));
 		PastHelp();

@@ -74,7 +74,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Linear }
+	public enum AudioRolloffMode { Linear = 1 }
 
 	public class AudioClip : Object { }
 
@@ -89,13 +89,12 @@ namespace UnityEngine {
 		float playAt;
 
 		public bool isPlaying { get { return playing && Time.time >= playAt; } }
-		public void Play() { PlayDelayed(0); }
 		public void PlayDelayed(float delay) { playing = true; playAt = Time.time + delay; }
 		public void Stop() { playing = false; }
 		public void PlayOneShot(AudioClip clip) { }
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
+	public enum WrapMode { Loop = 2 }
 
 	public class AnimationState {
 		public string name;

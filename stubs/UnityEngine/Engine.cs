@@ -102,7 +102,6 @@ namespace UnityEngine {
 
 	public struct RaycastHit {
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 	}
 
@@ -131,7 +130,7 @@ namespace UnityEngine {
 					|| !Slab(origin.y, d.y, box.min.y, box.max.y, ref near, ref far)
 					|| !Slab(origin.z, d.z, box.min.z, box.max.z, ref near, ref far)) continue;
 				if (near > 0 && near <= distance && (hit.collider == null || near < hit.distance))
-					hit = new RaycastHit { collider = box, distance = near, point = origin + d * near };
+					hit = new RaycastHit { collider = box, distance = near };
 			}
 			return hit.collider != null;
 		}

@@ -49,8 +49,6 @@ namespace UnityEngine {
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) {
 			this.name = name;
 			transform = new Transform();
@@ -122,7 +120,6 @@ namespace UnityEngine {
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() where T : Component { return gameObject.GetComponents<T>(); }
@@ -132,9 +129,7 @@ namespace UnityEngine {
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
-		public Camera camera { get { return gameObject.camera; } }
 		public Collider collider { get { return gameObject.collider; } }
-		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 	}
 
 	public class Transform : Component {
