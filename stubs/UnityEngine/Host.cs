@@ -149,7 +149,7 @@ namespace UnityEngine {
 			return amin.x < bmax.x && amax.x > bmin.x && amin.y < bmax.y && amax.y > bmin.y && amin.z < bmax.z && amax.z > bmin.z;
 		}
 
-		static void SendAll(GameObject target, string method, object arg) {
+		internal static void SendAll(GameObject target, string method, object arg) {
 			foreach (Component c in target.components.ToArray())
 				if (c is MonoBehaviour) Send((MonoBehaviour)c, method, arg);
 		}

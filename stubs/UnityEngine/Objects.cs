@@ -96,10 +96,7 @@ namespace UnityEngine {
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
-		public void SendMessage(string methodName) {
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour) Host.Send((MonoBehaviour)c, methodName, null);
-		}
+		public void SendMessage(string methodName) { Host.SendAll(this, methodName, null); }
 
 		public static GameObject Find(string name) {
 			return Host.objects.Find(g => g.name == name && g.activeInHierarchy);
