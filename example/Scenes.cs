@@ -214,13 +214,14 @@ public static class Scenes {
 
 		GameObject passenger1 = Passenger("Passenger1", new Vector3(40, -2, 0));
 		GameObject passenger2 = Passenger("Passenger2", new Vector3(-40, -2, 0));
+		GameObject passenger3 = Passenger("Passenger3", new Vector3(0, -2, 40));
 		for (int i = 1; i <= 3; i++) {
 			GameObject bus = Bus("Bus" + i, c, mainCamera.camera, carefully, safenow);
 			if (i == 3)
 				bus.GetComponent<CarController>().SetStyleofvehicle = CarController.SetCarStyle.Chain;
 			PassengerPick pick = bus.AddComponent<PassengerPick>();
-			pick.Passengers = new GameObject[] { passenger1, passenger2 };
-			pick.totalpassengers = 2;
+			pick.Passengers = new GameObject[] { passenger1, passenger2, passenger3 };
+			pick.totalpassengers = 3;
 		}
 
 		Zone("terrin", new Vector3(0, 0, 150), true);

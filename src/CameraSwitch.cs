@@ -23,7 +23,7 @@ public class CameraSwitch : MonoBehaviour {
 	
 		Ray ray = hcamera.ScreenPointToRay (Input.mousePosition);
 
-		if (Input.GetMouseButtonDown (0) && Physics.Raycast (ray, out hit) && hit.collider.gameObject == transform.gameObject && !GameController.isGameover && !GameController.isPaused) {
+		if (InsideCamera != null && Input.GetMouseButtonDown (0) && Physics.Raycast (ray, out hit) && hit.collider.gameObject == transform.gameObject && !GameController.isGameover && !GameController.isPaused) {
 			if (!inside) {
 
 				InsideCamera.enabled = false;
@@ -45,7 +45,7 @@ public class CameraSwitch : MonoBehaviour {
 
 	/// <summary>
 	/// Returns the first child camera of a CarController with iscollided set, or null if none;
-	/// callers in Update dereference the result without a null check.
+	/// Update ignores clicks while it is null.
 	/// </summary>
 	public Camera CheckWhichCarIsEnabled(){
 

@@ -418,23 +418,20 @@ public class CarController : MonoBehaviour {
 												isForwardGear = !isForwardGear;
 										}
 								}
+						}
 
 								#region Mouse Up Events
 								
-								if (Input.GetMouseButtonUp (0) && Physics.Raycast (ray, out hit)) {
-
-										if (hit.collider.gameObject.name == "Gas" || hit.collider.gameObject.name == "Break") {
+								// Releasing the button anywhere lets go of gas and brake.
+								if (Input.GetMouseButtonUp (0)) {
 												
 												power = 0f;
 												brake = 0f;
 												
 												apply_brakes = false;
 												apply_gas = false;
-												
-										}
 								}
 								#endregion
-						}
 						#endregion
 
 
@@ -601,8 +598,7 @@ public class CarController : MonoBehaviour {
 				GetCollider (1).steerAngle = steer;
 				
 				
-				// Any brake clears motor torque on colliders 2 and 3 only; front colliders keep
-				// their last motor torque.
+				// Any brake clears motor torque on all four colliders.
 				if (brake > 0) {
 						
 						GetCollider (0).brakeTorque = brake;
@@ -611,6 +607,8 @@ public class CarController : MonoBehaviour {
 						GetCollider (3).brakeTorque = brake;
 						
 						
+						GetCollider (0).motorTorque = 0;
+						GetCollider (1).motorTorque = 0;
 						GetCollider (2).motorTorque = 0;
 						GetCollider (3).motorTorque = 0;
 						
@@ -752,8 +750,7 @@ public class CarController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Holds the car with brake torque of 0.9 times mass on all four wheels and cuts rear motor
-	/// torque.
+	/// Holds the car with brake torque of 0.9 times mass on all four wheels and cuts motor torque.
 	/// </summary>
 	public void Pause(bool val)
 	{
@@ -767,6 +764,8 @@ public class CarController : MonoBehaviour {
 		GetCollider(1).brakeTorque = rigidbody.mass*0.9f;
 		GetCollider(2).brakeTorque = rigidbody.mass*0.9f;
 		GetCollider(3).brakeTorque = rigidbody.mass*0.9f;
+		GetCollider(0).motorTorque = 0;
+		GetCollider(1).motorTorque = 0;
 		GetCollider(2).motorTorque = 0;
 		GetCollider(3).motorTorque = 0;
 	}

@@ -388,8 +388,8 @@ public class GameController : MonoBehaviour
 		if(PlayerPrefs.GetInt("levels") <= Application.loadedLevel-2)
 			PlayerPrefs.SetInt("levels", PlayerPrefs.GetInt("levels")+1);
 		
-		// Scene 21 and above has no next level, so the Next button is hidden there.
-		if(Application.loadedLevel<21){
+		// Scene 22, the last level, has no next level, so the Next button is hidden there.
+		if(Application.loadedLevel<22){
 			Nextbutton.SetActive(true);
 		}
 		else{

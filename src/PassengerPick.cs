@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// A pick happens when a downward ray of up to 10 units from this object hits one of Passengers.
-/// The passenger then walks for 2 seconds and is hidden after 1.5 seconds.
+/// The passenger then walks until it is hidden 1.5 seconds later.
 /// </summary>
 public class PassengerPick : MonoBehaviour {
 	
@@ -59,13 +59,13 @@ public class PassengerPick : MonoBehaviour {
 		}
 	}
 
-	//Method is called with in 2 seconds of passenger being clicked, Actvates the passegner and moves the passenger 
+	//Method is called with in 1.5 seconds of passenger being clicked, Actvates the passegner and moves the passenger 
 	//away by using translate
 	IEnumerator MovePassengers() {
 
-		// Moves each child forward at 2 units per second in its own frame, once per frame, until 2
-		// seconds after the pick.
-		while(DelayTime+2 > Time.time) {
+		// Moves each child forward at 2 units per second in its own frame, once per frame, until the
+		// passenger is hidden 1.5 seconds after the pick.
+		while(DelayTime+1.5f > Time.time) {
 			for(int i=0;i<Passengers[currentIndex].transform.childCount;i++) {
 				//Actvating the passenger
 				if(!Passengers[currentIndex].transform.GetChild(i).gameObject.activeSelf) {
@@ -93,8 +93,9 @@ public class PassengerPick : MonoBehaviour {
 		yield return new WaitForSeconds(1.5f);
 		DeactivatePassenger();
 		rigidbody.isKinematic=false;
-		// Shows every passenger except index 0 again, then hides only the one just picked.
-		for(int i=1;i< Passengers.Length;i++) {			
+		// The first pick, always index 0 as only it starts visible, shows the other passengers;
+		// the one just picked is then hidden.
+		for(int i=1;i< Passengers.Length && currentIndex == 0;i++) {			
 			Passengers[i].SetActive(true);
 		}
 		flag = false;

@@ -44,8 +44,7 @@ public class wheels : MonoBehaviour {
 	void Update () {
 		
 		ray = hcamera.ScreenPointToRay(Input.mousePosition);
-		// Presses and releases count only when the ray hits some collider. A release over no
-		// collider leaves steering held.
+		// Presses count only when the ray hits some collider; a release counts anywhere.
 		if(Physics.Raycast(ray,out hit))
 		{
 			if (Input.GetMouseButtonDown(0))
@@ -81,6 +80,7 @@ public class wheels : MonoBehaviour {
 					rightmove=false;
 				}
 			}
+		}
 			
 			// Ending the touch stops steering but leaves gas or brake as it was.
 			if (Input.GetMouseButtonUp(0))
@@ -89,7 +89,6 @@ public class wheels : MonoBehaviour {
 				leftmove=false;
 			}
 			
-		}
 		
 		
 		
@@ -152,10 +151,9 @@ public class wheels : MonoBehaviour {
 			GetCollider(2).steerAngle=-6;
 			GetCollider(3).steerAngle=-6;
 			
-			// Rotate is relative, so the disk turns a further 6 degrees every frame while
-			// steering; at zero steer it stays where it is.
-			fdisk[0].Rotate( 0, GetCollider(2).steerAngle ,0); 
-			fdisk[1].Rotate( 0, GetCollider(3).steerAngle ,0); 
+			// The disks show the steer angle.
+			fdisk[0].localRotation = Quaternion.Euler( 0, GetCollider(2).steerAngle ,0); 
+			fdisk[1].localRotation = Quaternion.Euler( 0, GetCollider(3).steerAngle ,0); 
 
 		}
 		else if(rightmove)
@@ -163,8 +161,8 @@ public class wheels : MonoBehaviour {
 			GetCollider(2).steerAngle=6;
 			GetCollider(3).steerAngle=6;
 
-			fdisk[0].Rotate( 0, GetCollider(2).steerAngle ,0); 
-			fdisk[1].Rotate( 0, GetCollider(3).steerAngle ,0); 
+			fdisk[0].localRotation = Quaternion.Euler( 0, GetCollider(2).steerAngle ,0); 
+			fdisk[1].localRotation = Quaternion.Euler( 0, GetCollider(3).steerAngle ,0); 
 
 		}
 		else
@@ -173,8 +171,8 @@ public class wheels : MonoBehaviour {
 			GetCollider(3).steerAngle=0;
 
 
-			fdisk[0].Rotate( 0, GetCollider(2).steerAngle ,0); 
-			fdisk[1].Rotate( 0, GetCollider(3).steerAngle ,0); 
+			fdisk[0].localRotation = Quaternion.Euler( 0, GetCollider(2).steerAngle ,0); 
+			fdisk[1].localRotation = Quaternion.Euler( 0, GetCollider(3).steerAngle ,0); 
 		}
 		
 	}

@@ -17,6 +17,8 @@ public class DrivingTests : Play {
 		Run("release", "click Gearlevel", "hold Gas");
 		Assert.True(Obj("Gearlevel").animation.IsPlaying("GearDownAnimation"));
 		Assert.Equal(-60, Wheel("Bus1_wheel0").motorTorque, 3);
+		Run("point 640 360", "release", "wait 0.1");
+		Assert.Equal(0, Wheel("Bus1_wheel0").motorTorque);
 	}
 
 	[Fact]
@@ -61,10 +63,14 @@ public class DrivingTests : Play {
 		Run("click Race");
 		Assert.Equal(10, Wheel("PloughTruck_wheel1").motorTorque);
 		Assert.Equal(0, Wheel("PloughTruck_wheel1").brakeTorque);
-		Run("hold leftsteering");
+		Run("hold leftsteering", "wait 0.1");
 		Assert.Equal(-6, Wheel("PloughTruck_wheel2").steerAngle);
+		Assert.Equal(354, Obj("PloughTruck_disk0").transform.rotation.eulerAngles.y, 1);
 		Run("release");
 		Assert.Equal(0, Wheel("PloughTruck_wheel2").steerAngle);
+		Run("hold rightsteering", "point 640 360", "release");
+		Assert.Equal(0, Wheel("PloughTruck_wheel2").steerAngle);
+		Assert.Equal(0, Obj("PloughTruck_disk0").transform.rotation.eulerAngles.y, 1);
 		Run("click Brake");
 		Assert.Equal(0, Wheel("PloughTruck_wheel1").motorTorque);
 		Assert.Equal(50, Wheel("PloughTruck_wheel1").brakeTorque);
@@ -92,6 +98,8 @@ public class SceneObjectTests : Play {
 		Assert.Contains("enter", log);
 		Run("hold CameraSwitch");
 		Assert.True(Obj("Bus1_camera").GetComponent<Camera>().enabled);
+		// No bus is active after the gun shop's selection.
+		Run("release", "shop gun", "scene 1", "click Select", "click Level1", "click CameraSwitch");
 	}
 
 	[Fact]

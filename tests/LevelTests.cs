@@ -83,7 +83,7 @@ public class LevelTests : Play {
 		Run("pref Score 700");
 		Level(3);
 		PastHelp();
-		Run("wait 96.1");
+		Run("hold Gas", "wait 96.1");
 		Assert.False(Active("Gamedialoge"));
 		Run("wait 2");
 		Assert.Equal("ThiefEscaped", Obj("Gamedialoge").GetComponent<SpriteRenderer>().sprite.name);
@@ -91,6 +91,7 @@ public class LevelTests : Play {
 		Assert.Equal("100 Sec", Text("TimeScore"));
 		Assert.Equal("700", Text("MoneyScore"));
 		Assert.Equal(1800, Wheel("Bus1_wheel0").brakeTorque);
+		Assert.Equal(0, Wheel("Bus1_wheel0").motorTorque);
 	}
 
 	[Fact]
@@ -99,12 +100,15 @@ public class LevelTests : Play {
 		PastHelp();
 		Run("move Bus1 40 0 0", "wait 0.1");
 		Assert.True(Obj("Passenger1_man").GetComponent<Animator>().GetBool("MoveToRun"));
-		Run("wait 1.5");
-		Assert.False(Active("Passenger1_man"));
+		Run("wait 2");
+		Assert.False(Obj("Passenger1_man").activeSelf);
 		Assert.False(Active("Passenger1"));
-		Assert.True(Active("Passenger2"));
+		Assert.True(Active("Passenger3"));
+		Run("move Bus1 -40 0 0", "wait 1.6");
+		Assert.False(Active("Passenger2"));
 		Assert.False(Active("Gamedialoge"));
-		Run("move Bus1 -40 0 0", "wait 3.6");
+		Run("move Bus1 0 0 40", "wait 3.6");
+		Assert.False(Active("Passenger2"));
 		Assert.True(Active("Nextbutton"));
 		Assert.Equal("1000", Text("MoneyScore"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("Score"));
@@ -125,8 +129,11 @@ public class LevelTests : Play {
 	}
 
 	[Fact]
-	public void NextIsHiddenFromScene21On () {
+	public void NextIsShownUpToTheLastLevel () {
 		Level(21);
+		CompleteLevel();
+		Assert.True(Active("Nextbutton"));
+		Level(22);
 		CompleteLevel();
 		Assert.True(Active("Gamedialoge"));
 		Assert.False(Active("Nextbutton"));

@@ -55,6 +55,6 @@ public abstract class Play : IDisposable {
 
 	protected static void CompleteLevel () {
 		PastHelp();
-		Run("move Bus1 40 0 0", "wait 1.6", "move Bus1 -40 0 0", "wait 3.6");
+		Run("move Bus1 40 0 0", "wait 1.6", "move Bus1 -40 0 0", "wait 1.6", "move Bus1 0 0 40", "wait 3.6");
 	}
 }
