@@ -49,7 +49,7 @@ public class CarController : MonoBehaviour {
 	private bool EngineStart = true;
 	
 
-	int platform;
+	RuntimePlatform platform;
 	RaycastHit hitt;
 	public int i = 0;
 	RaycastHit hit;
@@ -109,9 +109,9 @@ public class CarController : MonoBehaviour {
 		isForwardGear = true;
 		apply_gas = false;
 		apply_brakes = false;
-		platform = (int)Application.platform;
+		platform = Application.platform;
 	
-		carscript = (CarController)transform.GetComponent("CarController");
+		carscript = GetComponent<CarController>();
 		flag = false;
 
 
@@ -131,27 +131,27 @@ public class CarController : MonoBehaviour {
 			// Pads are pinned a fixed distance from the right screen edge while keeping their
 			// depth and height: gas at 70, brake at 180, gear at 80 units from the right, scaled
 			// through Utils.getX.
-			Vector3 temp = hcamera.WorldToScreenPoint (gas.transform.position);
-			temp.x = Screen.width - Utils.getX (70f);
+			Vector3 screenPoint = hcamera.WorldToScreenPoint (gas.transform.position);
+			screenPoint.x = Screen.width - Utils.getX (70f);
 			
-			Vector3 temp1 = hcamera.ScreenToWorldPoint (temp);
-			gas.transform.position = temp1;
-			
-			
-			
-			temp = hcamera.WorldToScreenPoint (breakpad.transform.position);
-			temp.x = Screen.width - Utils.getX (180);
+			Vector3 worldPoint = hcamera.ScreenToWorldPoint (screenPoint);
+			gas.transform.position = worldPoint;
 			
 			
-			temp1 = hcamera.ScreenToWorldPoint (temp);
-			breakpad.transform.position = temp1;
+			
+			screenPoint = hcamera.WorldToScreenPoint (breakpad.transform.position);
+			screenPoint.x = Screen.width - Utils.getX (180);
+			
+			
+			worldPoint = hcamera.ScreenToWorldPoint (screenPoint);
+			breakpad.transform.position = worldPoint;
 			
 
-			temp = hcamera.WorldToScreenPoint (GameObject.Find ("gear").transform.position);
-			temp.x = Screen.width - Utils.getX (80);
+			screenPoint = hcamera.WorldToScreenPoint (GameObject.Find ("gear").transform.position);
+			screenPoint.x = Screen.width - Utils.getX (80);
 			
-			temp1 = hcamera.ScreenToWorldPoint (temp);
-			GameObject.Find ("gear").transform.position = temp1;
+			worldPoint = hcamera.ScreenToWorldPoint (screenPoint);
+			GameObject.Find ("gear").transform.position = worldPoint;
 			
 		}
 		
@@ -159,7 +159,7 @@ public class CarController : MonoBehaviour {
 		
 		// Steering divider from the saved "steer" value, default 15: 270 / 15 gives 18.
 		divider = 270f / PlayerPrefs.GetInt ("steer", 15);
-		isFourWheelDrive =PlayerPrefs.GetInt ("fourwheeldrive")==1?true:false;
+		isFourWheelDrive =PlayerPrefs.GetInt ("fourwheeldrive")==1;
 
 		sound_carIdle = 	(AudioClip)Resources.Load ("Sounds/Car Idle", typeof(AudioClip));
 		handleTexture = (Texture2D)Resources.Load ("handle", typeof(Texture2D));
@@ -357,9 +357,8 @@ public class CarController : MonoBehaviour {
 				int touchCount = Input.touchCount;
 
 				if (touchCount == 0) {
-						// Platform codes are the integer values of Application.platform; with no
-						// touches on these platforms both pads are released.
-						if (platform == 11 || platform == 8) {
+						// With no touches on Android and iPhone both pads are released.
+						if (platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer) {
 								power = 0f;
 								brake = 0f;
 								apply_brakes = false;
@@ -371,9 +370,9 @@ public class CarController : MonoBehaviour {
 
 				#region Touch and Click for apply gas and apply brakes
 				
-				// Mouse path for platform codes 0 and 7; every other platform uses the touch loops
-				// below.
-				if (platform == 0 || platform == 7) {
+				// Mouse path in the Mac and Windows editors; every other platform uses the touch
+				// loops below.
+				if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor) {
 
 						#region MouseKeys
 						ray = hcamera.ScreenPointToRay (Input.mousePosition);
@@ -445,7 +444,7 @@ public class CarController : MonoBehaviour {
 										carIdle_audio.pitch += 0.01f;
 								}
 						}
-						else if (!touchDown) {
+						else {
 								if (carIdle_audio.pitch > 1.0f) {
 										
 										carIdle_audio.pitch -= 0.02f;
@@ -592,7 +591,7 @@ public class CarController : MonoBehaviour {
 
 				#endregion ApplyGasBreak
 				
-				power = (power) * enginePower * 1f;
+				power = power * enginePower;
 				
 				GetCollider (0).steerAngle = steer;
 				GetCollider (1).steerAngle = steer;
@@ -746,7 +745,7 @@ public class CarController : MonoBehaviour {
 	/// </summary>
 	WheelCollider GetCollider(int  n)
 	{
-		return wheels[n].gameObject.GetComponent(typeof(WheelCollider)) as WheelCollider;
+		return wheels[n].gameObject.GetComponent<WheelCollider>();
 	}
 	
 	/// <summary>
@@ -792,9 +791,7 @@ public class CarController : MonoBehaviour {
 							if(contact.thisCollider.tag == "Collider" || contact.otherCollider.tag == "Collider" ){
 
 				
-							GameObject uicam = GameObject.Find("UiCamera");
-							GameController controller=uicam.GetComponent<GameController>();
-								controller.GameOverMessage(3);
+							GameObject.Find("UiCamera").GetComponent<GameController>().GameOverMessage(3);
 								audio.PlayOneShot (crashsound);
 																 iscollided = false;
 								break;

@@ -75,7 +75,6 @@ namespace UnityEngine {
 		}
 
 		public Component GetComponent(Type type) { return components.Find(c => type.IsInstanceOfType(c)); }
-		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public T[] GetComponents<T>() where T : Component { return FindAll(typeof(T)).ConvertAll(c => (T)c).ToArray(); }
 
@@ -117,7 +116,6 @@ namespace UnityEngine {
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public T[] GetComponents<T>() where T : Component { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
