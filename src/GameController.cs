@@ -22,19 +22,19 @@ public class GameController : MonoBehaviour
 	public AudioClip TouchSound, Fail, Win;
 	
 	private Timer t;
-	private bool showads, cam;
+	private bool showads, helpShown;
 	private GameObject Siren;
-	private bool sirenPlayed;
+	private bool sirenMuted;
 	public AudioSource[] sirensource;      
-	private AudioListener As;
-	private SpriteRenderer Sp;
+	private AudioListener listener;
+	private SpriteRenderer levelName;
 	public SmoothFollow smoothfollow;
 	private GameObject[] Cars;
-	private bool temp, temp1=false, temp2=false;
+	private bool helpClosed, temp1=false, temp2=false;
 	
 	void Start ()
 	{
-		temp = false;
+		helpClosed = false;
 		helpdialog.SetActive(false);
 		smoothfollow = GameObject.Find("Main Camera").GetComponent<SmoothFollow>();
 		
@@ -49,7 +49,7 @@ public class GameController : MonoBehaviour
 		Siren = GameObject.Find("Siren");
 		sirensource = GetComponents<AudioSource>();
 		MoveTheLevelNumber();
-		As = GameObject.Find("Main Camera").GetComponent<AudioListener>();
+		listener = GameObject.Find("Main Camera").GetComponent<AudioListener>();
 		
 		Cars = GameObject.FindGameObjectsWithTag("Car");
 		
@@ -89,30 +89,27 @@ public class GameController : MonoBehaviour
 	void MoveTheLevelNumber ()
 	{
 		
-		Sp = GameObject.Find("Names").GetComponent<SpriteRenderer>();
+		levelName = GameObject.Find("Names").GetComponent<SpriteRenderer>();
 		// Loads sprite "Names/l<n>" with n = scene index minus 2, e.g. "Names/l3" in scene 5.
-		Sprite tempSP = Resources.Load("Names/l"+(Application.loadedLevel-2),typeof(Sprite)) as Sprite;
-		Sp.sprite = tempSP;
+		levelName.sprite = Resources.Load("Names/l"+(Application.loadedLevel-2),typeof(Sprite)) as Sprite;
 		
 		// Slides the level name in, and the oncomplete callback "MoveBack" on this object slides
 		// it out again.
-		iTween.MoveTo(Sp.gameObject, iTween.Hash("x", 7.06f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic, "oncomplete", "MoveBack", "oncompletetarget", gameObject));
+		iTween.MoveTo(levelName.gameObject, iTween.Hash("x", 7.06f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic, "oncomplete", "MoveBack", "oncompletetarget", gameObject));
 	}
 	
 	void MoveBack ()
 	{
-		iTween.MoveTo(Sp.gameObject, iTween.Hash("x", 20.9f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic));
+		iTween.MoveTo(levelName.gameObject, iTween.Hash("x", 20.9f, "time", 2.5f, "easetype", iTween.EaseType.easeInOutElastic));
 	}
 	
 	void Update()
 	{
-		int time =(int) Time.timeSinceLevelLoad;
 		// Runs once, after three seconds: it freezes time and shows the help dialog until "help"
-		// is tapped, which sets temp.
-		if((int) Time.timeSinceLevelLoad > 3 && temp==false && cam==false){
-			if(cam==false)
-				StopSteer();
-			cam = true;
+		// is tapped, which sets helpClosed.
+		if((int) Time.timeSinceLevelLoad > 3 && helpClosed==false && helpShown==false){
+			StopSteer();
+			helpShown = true;
 			helpdialog.SetActive(true);
 			Pausebutton.SetActive(false);
 			camerabutton.SetActive(false);
@@ -137,7 +134,7 @@ public class GameController : MonoBehaviour
 			if(hit.collider.gameObject == Pausebutton && !isGameover && !isPaused)
 			{
 				GamePause();
-				As.enabled = false;
+				listener.enabled = false;
 				audio.PlayOneShot(TouchSound);
 			}
 			if(hit.collider.gameObject.name == "camerabutton")
@@ -164,7 +161,7 @@ public class GameController : MonoBehaviour
 			if(hit.collider.gameObject == ResumeButton)
 			{
 				audio.PlayOneShot(TouchSound);
-				As.enabled = true;
+				listener.enabled = true;
 				ResumeGame();
 			}
 			if(hit.collider.gameObject == Nextbutton)
@@ -197,17 +194,17 @@ public class GameController : MonoBehaviour
 			}
 			if(hit.collider.gameObject == Siren)
 			{
-				if(!sirenPlayed)
+				if(!sirenMuted)
 				{	
 					// Element 1 of the AudioSources on this object is the siren loop, and each tap
 					// toggles it.
 					sirensource[1].enabled = false;
-					sirenPlayed = true;
+					sirenMuted = true;
 				}
 				else
 				{
 					sirensource[1].enabled = true;
-					sirenPlayed = false;
+					sirenMuted = false;
 				}
 			}
 			
@@ -238,7 +235,7 @@ public class GameController : MonoBehaviour
 				camerabutton.SetActive(true);
 				Time.timeScale=1;
 				helpdialog.SetActive(false);
-				temp = true;
+				helpClosed = true;
 				StopSteer();
 			}
 			
@@ -254,7 +251,7 @@ public class GameController : MonoBehaviour
 		isPaused = true;
 	}
 	
-	//!!! This is what is actually pausing the different aspects of the game
+	// Centres every steering wheel; pause, the dialogs and game over call it
 	public static void StopSteer(){
 		Rotation[] objrot = GameObject.FindObjectsOfType (typeof(Rotation)) as Rotation[];
 		
@@ -263,7 +260,7 @@ public class GameController : MonoBehaviour
 		}
 	}
 	
-	//!!! This is what is actually bake the cars when the game over
+	// Brakes every car when the game is over
 	void BrakesTheCar(){
 		
 		CarController[] objCar = GameObject.FindObjectsOfType(typeof(CarController)) as CarController[];
@@ -375,7 +372,7 @@ public class GameController : MonoBehaviour
 		TimeScore.text = PlayerPrefs.GetInt("time").ToString()+" Sec";	
 		MoneyScore.gameObject.SetActive(true);
 		MoneyScore.text = PlayerPrefs.GetInt("Score").ToString();	
-		As.enabled = false;
+		listener.enabled = false;
 		
 	}
 	
@@ -400,7 +397,7 @@ public class GameController : MonoBehaviour
 		MoneyScore.gameObject.SetActive(true);
 		MoneyScore.text = ScoreCalculate().ToString();
 		TimeScore.text = PlayerPrefs.GetInt("time").ToString()+" Sec";
-		As.enabled = false;
+		listener.enabled = false;
 	}
 	
 	IEnumerator CivilianKilled(){
@@ -415,7 +412,7 @@ public class GameController : MonoBehaviour
 		TimeScore.text = PlayerPrefs.GetInt("time").ToString()+" Sec";
 		MoneyScore.gameObject.SetActive(true);
 		MoneyScore.text = PlayerPrefs.GetInt("Score").ToString();
-		As.enabled = false;
+		listener.enabled = false;
 		
 	}
 	
