@@ -11,7 +11,7 @@ public class GunSelection : MonoBehaviour {
 	private bool IscurrentGunLocked;
 	private int Totalscore;
 	private int[] gunPoints;
-	private int temp;
+	private int shownIndex;
 	
 	public GameObject right,left;
 	private RaycastHit hit;
@@ -36,8 +36,8 @@ public class GunSelection : MonoBehaviour {
 		}
 		IscurrentGunLocked = false;
 		Currentindex = 0;
-		// temp starts at 0, so this marks the first vehicle as owned.
-		PlayerPrefs.SetInt("Car"+temp,1);
+		// shownIndex starts at 0, so this marks the first vehicle as owned.
+		PlayerPrefs.SetInt("Car"+shownIndex,1);
 	}
 	
 	// Update is called once per frame
@@ -52,7 +52,7 @@ public class GunSelection : MonoBehaviour {
 				Guns[Currentindex].SetActive(false);
 				Currentindex --;
 				Guns[Currentindex].SetActive(true);
-				temp = Currentindex;
+				shownIndex = Currentindex;
 			}
 			if(hit.collider.gameObject == right && Currentindex < Guns.Length-1)
 			{
@@ -60,7 +60,7 @@ public class GunSelection : MonoBehaviour {
 				Currentindex ++;
 				Guns[Currentindex].SetActive(true);
 				if(Currentindex > 0)
-				{	temp = Currentindex;	}
+				{	shownIndex = Currentindex;	}
 			}
 			if(hit.collider.gameObject == Select && IscurrentGunLocked == false)
 			{	
@@ -70,8 +70,8 @@ public class GunSelection : MonoBehaviour {
 			}
 			if(hit.collider.gameObject == buyButton)
 			{
-				CheckLocked(temp);
-				Debug.Log(temp);
+				CheckLocked(shownIndex);
+				Debug.Log(shownIndex);
 			}
 			if(hit.collider.gameObject == backButton)
 			{
@@ -81,12 +81,12 @@ public class GunSelection : MonoBehaviour {
 		}
 		// Checked every frame, so the lock overlay and buy button always match the vehicle
 		// currently shown.
-		if(PlayerPrefs.GetInt("Car"+temp) == 1)
+		if(PlayerPrefs.GetInt("Car"+shownIndex) == 1)
 		{
 			Locked.SetActive(false);
 			buyButton.SetActive(false);
 			IscurrentGunLocked = false;
-			PlayerPrefs.SetString("SelectedCar", Guns [temp].name);
+			PlayerPrefs.SetString("SelectedCar", Guns [shownIndex].name);
 		}
 		else
 		{
@@ -107,7 +107,7 @@ public class GunSelection : MonoBehaviour {
 			txTotalSocre.text = " "+PlayerPrefs.GetInt("Score").ToString()+"$";
 			
 			IscurrentGunLocked = false;
-			PlayerPrefs.SetInt("Car"+temp,1);
+			PlayerPrefs.SetInt("Car"+shownIndex,1);
 			PlayerPrefs.SetString("SelectedCar", Guns [current].name);
 		}
 		else

@@ -11,7 +11,7 @@ public class PassengerPick : MonoBehaviour {
 	
 	private RaycastHit hit;					//Holds the data of the ray cast
 	private int currentIndex;				//To identify the current passenger
-	private bool flag;						//To identify a passenger is clicked already or not
+	private bool picking;					//To identify a passenger is clicked already or not
 	public bool Ismoving;
 	private float DelayTime;
 	public int totalpassengers;
@@ -24,7 +24,7 @@ public class PassengerPick : MonoBehaviour {
 	{
 		activeoutercamera = false;
 		currentIndex = 0;
-		flag = false;
+		picking = false;
 		Ismoving = false;
 		// Only the first passenger starts visible; DeactivateTimer shows the others again after
 		// each pick.
@@ -37,18 +37,18 @@ public class PassengerPick : MonoBehaviour {
 	void Update(){
 		for(int i=0;i<Passengers.Length;i++)
 		{
-			//This "If" statement detects the touch of a passenger and toggles the value of "flag"
+			//This "If" statement detects the touch of a passenger and toggles the value of "picking"
 
 			if(Physics.Raycast(transform.position,transform.TransformDirection(Vector3.down),out hit,10))
 			{
-				// flag blocks a new pick until DeactivateTimer clears it, so only one pick runs at
+				// picking blocks a new pick until DeactivateTimer clears it, so only one pick runs at
 				// a time.
-				if(!flag) {
+				if(!picking) {
 					if ( hit.collider.gameObject == Passengers[i])
 					{ 
 						// Held kinematic during the pick; DeactivateTimer restores physics.
 						transform.rigidbody.isKinematic=true;
-						flag = true;
+						picking = true;
 						DelayTime = Time.time;//Capturing a timestamp, Soon after passenger was clicked/
 						currentIndex = i; //current Index of passengers
 						StartCoroutine(DeactivateTimer());
@@ -98,7 +98,7 @@ public class PassengerPick : MonoBehaviour {
 		for(int i=1;i< Passengers.Length && currentIndex == 0;i++) {			
 			Passengers[i].SetActive(true);
 		}
-		flag = false;
+		picking = false;
 		Passengers[currentIndex].SetActive(false);
 
 		//Call message method to take care , If the passenger is the last one.

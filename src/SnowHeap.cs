@@ -3,15 +3,15 @@ using UnityEngine;
 public class SnowHeap : MonoBehaviour {
 
 	private Vector3 currentPosition;
-	private float temppostion;
+	private float startScaleY;
 	public Transform snoweffects;
-	private bool iScollided;
+	private bool isCollided;
 	public WheelCollider Wheelcol;
 	private float t;
 	// Use this for initialization
 	void Start () {
 		currentPosition = transform.position;
-		temppostion = transform.localScale.y;
+		startScaleY = transform.localScale.y;
 		t = 0f;
 	}
 	
@@ -21,8 +21,8 @@ public class SnowHeap : MonoBehaviour {
 		// 80.0498, its local Y scale goes back to the starting value.
 		if((transform.position - currentPosition).magnitude > 0.01f) {
 			if(transform.lossyScale.y < 80.0498f) {
-				transform.localScale = new Vector3(transform.localScale.x,temppostion,transform.localScale.z);
-				iScollided = true;
+				transform.localScale = new Vector3(transform.localScale.x,startScaleY,transform.localScale.z);
+				isCollided = true;
 			} 
 		}
 
