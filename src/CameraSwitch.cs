@@ -23,7 +23,7 @@ public class CameraSwitch : MonoBehaviour {
 	
 		Ray ray = hcamera.ScreenPointToRay (Input.mousePosition);
 
-		if (InsideCamera != null && Input.GetMouseButtonDown (0) && Physics.Raycast (ray, out hit) && hit.collider.gameObject == transform.gameObject && !GameController.isGameover && !GameController.isPaused) {
+		if (InsideCamera != null && Input.GetMouseButtonDown (0) && Physics.Raycast (ray, out hit) && hit.collider.gameObject == gameObject && !GameController.isGameover && !GameController.isPaused) {
 			if (!inside) {
 
 				InsideCamera.enabled = false;
@@ -50,12 +50,11 @@ public class CameraSwitch : MonoBehaviour {
 	public Camera CheckWhichCarIsEnabled(){
 
 		CarController[] carScriptArray = FindObjectsOfType (typeof(CarController)) as CarController[];
-		foreach (CarController crr in carScriptArray){
+		foreach (CarController car in carScriptArray){
 
-			if(crr.iscollided){
+			if(car.iscollided){
 			
-				Camera innerCamera = crr.gameObject.GetComponentInChildren<Camera>();
-				return innerCamera;
+				return car.gameObject.GetComponentInChildren<Camera>();
 			}
 
 		}

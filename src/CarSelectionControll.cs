@@ -134,7 +134,7 @@ public class CarSelectionControll : MonoBehaviour {
 		Guns [1].SetActive (false);
 		Guns [2].SetActive (false);
 				
-		selectedCar = GameObject.Find ("Bus1").gameObject;
+		selectedCar = GameObject.Find ("Bus1");
 		smoothfollow.SetTarget (GameObject.Find ("Bus1").transform);
 		smoothfollow.distance = 19;
 		smoothfollow.height = 6;
@@ -151,7 +151,7 @@ public class CarSelectionControll : MonoBehaviour {
 		Guns [2].SetActive (false);
 				
 
-		selectedCar = GameObject.Find ("Bus2").gameObject;
+		selectedCar = GameObject.Find ("Bus2");
 		
 		smoothfollow.SetTarget (GameObject.Find ("Bus2").transform);
 		smoothfollow.distance = 19;
@@ -169,7 +169,7 @@ public class CarSelectionControll : MonoBehaviour {
 		Guns [2].SetActive (true);
 				
 
-		selectedCar = GameObject.Find ("Bus3").gameObject;
+		selectedCar = GameObject.Find ("Bus3");
 		smoothfollow.SetTarget (GameObject.Find ("Bus3").transform);
 		smoothfollow.distance = 19;
 		smoothfollow.height = 6;

@@ -10,7 +10,7 @@ public class CarSelectionSceneMultiresolution : MonoBehaviour
 		{
 				Screen.orientation = ScreenOrientation.Landscape;
 				
-				texture1 = (GameObject.FindGameObjectWithTag ("bg1")as GameObject).guiTexture;
+				texture1 = GameObject.FindGameObjectWithTag ("bg1").guiTexture;
 				
 				
 				// Stretches the background to fill the screen, its inset centred on the texture

@@ -42,7 +42,7 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 			{
 				for (int i = 0; i < LevelPictures.Length; i++)
 				{
-					if(hit.collider.gameObject == LevelPictures[i].gameObject && IsShowLevelLockDialogue == false)
+					if(hit.collider.gameObject == LevelPictures[i] && IsShowLevelLockDialogue == false)
 					{
 	
 						CheckLevelLocked(i);
@@ -60,31 +60,31 @@ public class LevelSelectionSceneScript : MonoBehaviour {
 	public void sound_click () {
 		audio.PlayOneShot(sound_touch);		
 	}
-	public void CheckLevelLocked(int temp)
+	public void CheckLevelLocked(int index)
 	{
 		Debug.Log(unlockedLevels);
 		audio.PlayOneShot(sound_touch);
 		// Picture i is level i+1 and plays scene i+3; it opens only when i is below the unlocked
 		// count, e.g. 2 unlocked allows i = 0 and 1.
-		if(temp<unlockedLevels)
+		if(index<unlockedLevels)
 		{
 			if (Application.platform == RuntimePlatform.Android) {
 				if(!Application.isEditor)
-					FlurryAgent.Instance.logEvent("selectedLevel"+temp);
+					FlurryAgent.Instance.logEvent("selectedLevel"+index);
 			}
-			PlayerPrefs.SetInt("level",temp+1);
+			PlayerPrefs.SetInt("level",index+1);
 			PlayerPrefs.Save();
 			loading.SetActive(true);
-			Application.LoadLevel(temp+3);
+			Application.LoadLevel(index+3);
 		}
 		else
 		{
-			Debug.Log(temp);
+			Debug.Log(index);
 		}
 	}
-	public void LevelLockDisplay(int temp){
+	public void LevelLockDisplay(int unlocked){
 		// Shows locks from the first locked picture onward.
-		for (int i = temp; i < Locks.Length;i++) {
+		for (int i = unlocked; i < Locks.Length;i++) {
 			Locks[i].SetActive(true);
 		}
 

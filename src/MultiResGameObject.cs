@@ -15,11 +15,9 @@ public class MultiResGameObject : MonoBehaviour {
 		float height = Screen.height;
 		
 		float xScale = transform.localScale.x;
-		float yScale = transform.localScale.y;
 		// Rescales from an 800x480 design aspect; at 1280x720 a scale of 1 becomes 0.6 * 1.778 ≈
-		// 1.07. newYScale is computed but never applied.
+		// 1.07.
 		float newXScale = xScale * 480/800 * width / height;
-		float newYScale = yScale * 800/480 * width / height  ;
 		
 		
 		if (MultiresScale == true)

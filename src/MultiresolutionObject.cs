@@ -23,34 +23,19 @@ public class MultiresolutionObject : MonoBehaviour
 		//Setting the screen orientation to landscape left 
 
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		render = gameObject.GetComponent<SpriteRenderer>().renderer as SpriteRenderer;
+		render = gameObject.GetComponent<SpriteRenderer>();
 
 		Vector3 wsPoint = Camera.main.WorldToScreenPoint (render.transform.localScale); 
-		float width = (float) Screen.width;
-		float height = (float) Screen.height;
+		float width = Screen.width;
+		float height = Screen.height;
 
-		float spriteOringWidth_x = transform.localScale.x;
-		float spriteOringWidth_y = transform.localScale.y;
+		float xScale = transform.localScale.x;
 
-		float spriteScaleWidth480x800_x = spriteOringWidth_x * 480 / 800 * height / width;
-		
-		float spriteScaleWidth480x854_x = spriteOringWidth_x * 480 / 800 * width / height;
-		
-		float spriteScaleWidth800x480_x = spriteOringWidth_x * 800 / 480 * width / height;
-		
-		float spriteScaleWidth800x1280_x = spriteOringWidth_x * 800 / 480 * height / width;
-
-		float spriteScaleWidth480x800_y = spriteOringWidth_y * 480 / 800 * height / width;
-
-		float spriteScaleWidth480x854_y = spriteOringWidth_y * 480 / 800 * width / height;
-
-		float spriteScaleWidth800x480_y = spriteOringWidth_y * 800 / 480 * width / height;
-
-		float spriteScaleWidth800x1280_y = spriteOringWidth_y * 800 / 480 * height / width;
+		float newXScale = xScale * 480 / 800 * width / height;
 
 		// Only the X scale changes. For example, on a 1280x720 screen, 480/800*1280/720 ≈ 1.067,
 		// so an X scale of 3 becomes 3.2.
-		transform.localScale = new Vector3(spriteScaleWidth480x854_x , transform.localScale.y , transform.localScale.z);
+		transform.localScale = new Vector3(newXScale , transform.localScale.y , transform.localScale.z);
 		
 		//Multiply the original position with the screen resolution to get the multiresolutional position
 		

@@ -5,7 +5,7 @@ public class TEST : MonoBehaviour {
 	private Animator animator;
 	
 	void Awake(){                                
-		animator = transform.GetComponent<Animator>() as Animator;            // Assigning the animator component                                
+		animator = transform.GetComponent<Animator>();            // Assigning the animator component                                
 	}
 
 	//Method triggers the run animation
