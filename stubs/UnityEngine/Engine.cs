@@ -13,7 +13,7 @@ namespace UnityEngine {
 		public static float timeSinceLevelLoad { get; internal set; }
 	}
 
-	// Unity's numbers, which the scripts compare as ints.
+	// Unity's numbers for these platforms.
 	public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
 
 	public static class Application {
